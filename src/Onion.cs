@@ -1,0 +1,13 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class Onion : Vegitables{
+
+	void  Start () {
+
+	}
+	
+	void  Update () {
+	
+	}
+}
