@@ -318,7 +318,7 @@ public class GameManager : MonoBehaviour {
 		yield return new WaitForSeconds (time);
 		if (totalCustomersOfLevel <= customersInOut || isTimeOut) {
 			uiManager.stopTimer();
-			commonThingsOnGameComplete ();
+			if (!gameComplete.callRatingDialogue ()) commonThingsOnGameComplete ();
 		}
 	}
 

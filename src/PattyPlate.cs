@@ -133,6 +133,13 @@ public class PattyPlate : Plate {
 		yield return new WaitForSeconds (0.5f);
 		doubleTap = 0;
 	}
+	public override void onServingAction()
+	{
+		isLeafPlaced = false;
+		isTomatoPlaced = false;
+		isOnionPlaced = false;
+		base.onServingAction ();
+	}
 	
 	void  Update () {	
 	}
