@@ -122,7 +122,7 @@ static class MenuScene
 		Cross ("Shop", shop);
 		mainMenu.dialogueConst = Dialogue ("Privacy", true);
 		Txt ("PrivacyText", mainMenu.dialogueConst, "We keep your progress on this device only.");
-		Cross ("Privacy", mainMenu.dialogueConst);
+		Btn ("PrivacyCross", mainMenu.dialogueConst, () => mainMenu.dialogueConst.SetActive (false), 200, 200);
 		GameObject exit = mainMenu.exitDialogue = Dialogue ("Exit");
 		Txt ("ExitText", exit, "Do you want to quit?");
 		Btn ("PlayOn", exit, () => mainMenu.clickOnPlayOn (), -100, -100);
@@ -146,6 +146,7 @@ static class MenuScene
 		levelManager.targetedIcons = Arts ("Target", 3);
 		Btn ("Home", map, () => mainMenu.clickOnHomeButton (), -300, 500);
 		Btn ("Boosts", map, () => mainMenu.clickOnAboutUsOrShop (boosts), -300, -500);
+		Btn ("Back", map, () => { map.SetActive (false); mainMenu.gameObject.SetActive (true); }, 300, -500);
 		Levels (map, keysBar.transform);
 
 		GameObject target = levelManager.targetScreen = Dialogue ("Target");
