@@ -100,7 +100,7 @@ public class CustomerManager : MonoBehaviour
 			{
 				customer [i].isSent = true;
 				tempCustomer = customer [i];
-				for (int j = 0; j < customer.Length - 1; j++) 
+				for (int j = i; j < customer.Length - 1; j++) 
 				{
 					if (customer [j] != null) 
 					{
