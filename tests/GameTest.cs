@@ -45,6 +45,26 @@ public abstract class GameTest : IDisposable
 
 	protected static string TextOf (string name) => Get<Text> (name).text;
 
+	protected static string SpriteOf (string name) => Get<Image> (name).sprite.name;
+
+	protected static int Pref (string key) => PlayerPrefs.GetInt (key);
+
+	/// <summary>
+	/// What the game prints while it does that.
+	/// </summary>
+	protected static string Printed (Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter printed = new StringWriter ();
+		Console.SetOut (printed);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return printed.ToString ();
+	}
+
 	protected static void Tap (params string[] names)
 	{
 		foreach (string name in names) {

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,24 +13,7 @@ public class KitchenTests : GameTest
 
 	static int Count (string name) => Engine.Objects.Count (obj => obj.name == name && obj.activeInHierarchy);
 
-	static string SpriteOf (string name) => Get<Image> (name).sprite.name;
-
-	static int Pref (string key) => PlayerPrefs.GetInt (key);
-
 	static float X (string name) => Find (name).transform.position.x;
-
-	static string Printed (Action action)
-	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter ();
-		Console.SetOut (printed);
-		try {
-			action ();
-		} finally {
-			Console.SetOut (console);
-		}
-		return printed.ToString ();
-	}
 
 	// Buns and raw patties on the free plates and stoves, cooked, then in the buns with a leaf each.
 	static void Burgers (int count)

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,26 +9,9 @@ public class MenuTests : GameTest
 {
 	static SoundManager Sound => SoundManager._instance;
 
-	static int Pref (string key) => PlayerPrefs.GetInt (key);
-
 	static bool Lit (string name) => Get<Image> (name).enabled;
 
-	static string Art (string name) => Get<Image> (name).sprite.name;
-
 	static string Where (string name) => Find (name).transform.position.ToString ();
-
-	static string Printed (Action act)
-	{
-		TextWriter was = Console.Out;
-		StringWriter log = new StringWriter ();
-		Console.SetOut (log);
-		try {
-			act ();
-		} finally {
-			Console.SetOut (was);
-		}
-		return log.ToString ();
-	}
 
 	// The device restarts the game, with its saved progress kept or cleared.
 	static void Restart (bool afresh, params (string key, int value)[] prefs)
@@ -62,7 +43,7 @@ public class MenuTests : GameTest
 		Assert.True (Sound.musicAudioSource.isPlaying);
 		Assert.DoesNotContain ("banner shown", Printed (() => Restart (false, (GameConstants.shouldLevelScreenActive, 1))));
 		Assert.True (Shown ("Levels/Level 1") && !Shown ("MainMenu"));
-		Assert.Equal ("UnlockLevelStone", Art ("Levels/Level 1"));
+		Assert.Equal ("UnlockLevelStone", SpriteOf ("Levels/Level 1"));
 		Assert.Same (Sound.levelSelectionMusic, Sound.musicAudioSource.clip);
 		Assert.Equal (0, Pref (GameConstants.shouldLevelScreenActive));
 	}
@@ -94,12 +75,12 @@ public class MenuTests : GameTest
 		Assert.False (Sound.musicAudioSource.isPlaying);
 		Restart (false);
 		Tap ("Settings");
-		Assert.Equal ("Sound 1", Art ("Sound"));
-		Assert.Equal ("Music 1", Art ("Music"));
+		Assert.Equal ("Sound 1", SpriteOf ("Sound"));
+		Assert.Equal ("Music 1", SpriteOf ("Music"));
 		Assert.False (Sound.musicAudioSource.isPlaying);
 		Tap ("Sound", "Music");
-		Assert.Equal ("Sound 0", Art ("Sound"));
-		Assert.Equal ("Music 0", Art ("Music"));
+		Assert.Equal ("Sound 0", SpriteOf ("Sound"));
+		Assert.Equal ("Music 0", SpriteOf ("Music"));
 		Assert.True (Sound.musicAudioSource.isPlaying);
 		Assert.Equal (1, Pref (GameConstants.soundStatus));
 	}
@@ -149,10 +130,10 @@ public class MenuTests : GameTest
 		Tap ("Play");
 		Wait (1);
 		Assert.True (Shown ("Levels/Level 40"));
-		Assert.Equal ("UnlockLevelStone", Art ("Levels/Level 1"));
+		Assert.Equal ("UnlockLevelStone", SpriteOf ("Levels/Level 1"));
 		Assert.True (Get<Button> ("Levels/Level 1").enabled);
 		Assert.False (Lit ("Level 1/Stars/Star 1"));
-		Assert.Equal ("LockedLevelStone", Art ("Levels/Level 2"));
+		Assert.Equal ("LockedLevelStone", SpriteOf ("Levels/Level 2"));
 		Assert.False (Get<Button> ("Levels/Level 2").enabled);
 		Assert.Equal ("0/30", TextOf ("Keys"));
 		Assert.InRange (Get<Scrollbar> ("ScrollBar").value, 0.01f, 0.025f);
@@ -253,8 +234,8 @@ public class MenuTests : GameTest
 			for (int star = 1; star <= 3; star++) {
 				Assert.Equal (star <= done, Lit ("Level 1/Stars/Star " + star));
 			}
-			Assert.Equal ("CompleteLevelStone", Art ("Levels/Level 1"));
-			Assert.Equal ("UnlockLevelStone", Art ("Levels/Level 2"));
+			Assert.Equal ("CompleteLevelStone", SpriteOf ("Levels/Level 1"));
+			Assert.Equal ("UnlockLevelStone", SpriteOf ("Levels/Level 2"));
 			Assert.True (Get<Button> ("Levels/Level 2").enabled);
 			Tap ("Levels/Level 1");
 			if (done < 3) {
