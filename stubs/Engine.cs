@@ -84,7 +84,7 @@ namespace UnityEngine
 		{
 			pendingScene = -1;
 			foreach (GameObject obj in objects.ToArray ()) {
-				if (obj.transform.parent is null && !obj.transform.root.gameObject.kept) {
+				if (obj.transform.parent is null && !obj.kept) {
 					DestroyNow (obj);
 				}
 			}

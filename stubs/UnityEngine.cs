@@ -279,8 +279,6 @@ namespace UnityEngine
 		public static Color black => new Color (0, 0, 0);
 
 		public static Color yellow => new Color (1, 0.92f, 0.016f);
-
-		public override string ToString () => $"RGBA({r:0.##}, {g:0.##}, {b:0.##}, {a:0.##})";
 	}
 
 	public class Sprite : Object
