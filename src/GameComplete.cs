@@ -196,7 +196,7 @@ public class GameComplete : MonoBehaviour
     {
         ConsoliGSSUtills.logScreen("Level Skiped WatchVideo Button Clicked");
         SoundManager._instance.buttonSound(1.0f);
-        giveRewardOnVideo();
+        GameConstants.checkForWatchVideo = "GameComplete";
         ConsoliGSSUtills.showRewardedVideo();
     }
 
