@@ -1,6 +1,6 @@
 // Small makers for the scene builders: objects, pictures, texts and buttons as a Unity scene holds them.
-using System;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 static class Build
@@ -39,7 +39,7 @@ static class Build
 	/// <summary>
 	/// A picture with a Button whose listener is what the scene's inspector would give it.
 	/// </summary>
-	public static Button Btn (string name, GameObject parent, Action onClick, float x = 0, float y = 0, bool active = true)
+	public static Button Btn (string name, GameObject parent, UnityAction onClick, float x = 0, float y = 0, bool active = true)
 	{
 		Button button = Img (name, parent, x, y, active).gameObject.AddComponent<Button> ();
 		button.onClick.AddListener (onClick);

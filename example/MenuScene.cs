@@ -1,7 +1,7 @@
 // Scene 0: the main menu, the level map, the upgrade shop and the boost shop.
-using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using static Build;
 
@@ -91,7 +91,7 @@ static class MenuScene
 		GameObject fan = mainMenu.settingsButtons = Obj ("SettingsButtons", menu, -300, -400);
 		GameObject places = Obj ("ButtonsPosition", menu, -300, -400);
 		string[] names = { "Sound", "Music", "AboutUs", "Privacy", "MoreApps" };
-		Action[] actions = {
+		UnityAction[] actions = {
 			() => mainMenu.clickOnToggleSound (),
 			() => mainMenu.clickOnToggleMusic (),
 			() => mainMenu.clickOnAboutUsOrShop (aboutUs),

@@ -2,6 +2,7 @@
 // the graphics, texts and buttons that the scripts use. Nothing is drawn: each keeps what it shows.
 using System;
 using System.Collections.Generic;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -52,13 +53,13 @@ namespace UnityEngine.UI
 
 		public class ButtonClickedEvent
 		{
-			readonly List<Action> listeners = new List<Action> ();
+			readonly List<UnityAction> listeners = new List<UnityAction> ();
 
-			public void AddListener (Action call) => listeners.Add (call);
+			public void AddListener (UnityAction call) => listeners.Add (call);
 
 			public void Invoke ()
 			{
-				foreach (Action call in listeners.ToArray ()) {
+				foreach (UnityAction call in listeners.ToArray ()) {
 					call ();
 				}
 			}

@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine (namespace UnityEngine): the objects, components, life cycle, time,
-// coroutines, input, player prefs and resources that the game's scripts rely on. No renderer or
-// audio device: pictures and clips are named placeholders. The host's side is in Engine.cs.
+// Stand-in for the Unity engine (namespaces UnityEngine, UnityEngine.SceneManagement, UnityEngine.Events):
+// the objects, components, life cycle, time, coroutines, input, player prefs and resources that the
+// game's scripts rely on. No renderer or audio device: pictures and clips are named placeholders.
+// The host's side is in Engine.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -447,4 +448,9 @@ namespace UnityEngine.SceneManagement
 		// The scene is swapped at the end of the frame.
 		public static void LoadScene (int sceneBuildIndex) => Engine.pendingScene = sceneBuildIndex;
 	}
+}
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction ();
 }
