@@ -95,11 +95,12 @@ public class BoostsManager : MonoBehaviour
 		clickOnCrossButtn ();
 		if (okStatus == 1) 
 		{
+			okStatus = 0;
 			ItemsEconomy.instance.SUBTRACT_TOTAL_COINS_OF_GAME (boostsReqCoins);
 			levelManager.showCoins ();
 			boostedItem.GetComponent<Boosts> ().boostItem();
 		} 
-		else 
+		else if (okStatus == 2)
 		{
 			shop.transform.parent.gameObject.SetActive (true);
 			shop.SetActive(true);

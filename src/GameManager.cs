@@ -360,6 +360,7 @@ public class GameManager : MonoBehaviour {
 		Time.timeScale = 1;
 		ConsoliGSSUtills.logScreen (text);
 		SoundManager._instance.buttonSound (1);
+		rateDialogue.transform.DOKill ();
 		rateDialogue.transform.DOScale (new Vector3(0.5f,0.5f,0.5f), 0.3f).OnComplete (() => {
 			rateDialogue.SetActive(false);
 			commonThingsOnGameComplete ();

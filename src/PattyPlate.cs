@@ -93,15 +93,17 @@ public class PattyPlate : Plate {
 
 	void setParentIndex()
 	{
-		for (int i = 0; i < parentOfBurger.transform.childCount; i++) 
+		for (int i = 0, n = parentOfBurger.transform.childCount; i < n; i++) 
 		{
 			if (parentOfBurger.transform.GetChild(i).GetComponent<Sauce>() != null) 
 			{
-				parentOfBurger.transform.GetChild(i).SetAsLastSibling();
+				parentOfBurger.transform.GetChild(i--).SetAsLastSibling();
+				n--;
 			}
-			if (parentOfBurger.transform.GetChild(i).GetComponent<Onion>() != null) 
+			else if (parentOfBurger.transform.GetChild(i).GetComponent<Onion>() != null) 
 			{
-				parentOfBurger.transform.GetChild(i).SetAsLastSibling();
+				parentOfBurger.transform.GetChild(i--).SetAsLastSibling();
+				n--;
 			}
 		}
 		lastBurger.transform.SetAsLastSibling ();

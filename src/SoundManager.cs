@@ -108,6 +108,10 @@ public class SoundManager : MonoBehaviour
 
 			_instance = this;
 
+		} else {
+
+			Destroy (gameObject);
+
 		}
 
 		DontDestroyOnLoad (gameObject);

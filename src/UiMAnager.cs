@@ -68,6 +68,8 @@ public class UiMAnager : MonoBehaviour
 
 		Time.timeScale = 1;
 
+		dialogue.transform.DOKill ();
+
 		dialogue.transform.DOScale (new Vector3 (1.2f, 1.2f, 1.2f), .2f).OnComplete (() => 
 			dialogue.transform.DOScale (new Vector3 (1, 1, 1), .2f).OnComplete (() => {
 

@@ -126,12 +126,13 @@ public class UpgradeItemsManager : MonoBehaviour
 
         if(okStatus == 1)
         {
+            okStatus = 0;
             ItemsEconomy.instance.SUBTRACT_TOTAL_COINS_OF_GAME(upgradeReqCoins);
             levelManager.showCoins();
             upgradeItemForRequest.transform.GetChild(upgradeItemForRequest.transform.childCount-1).gameObject.SetActive(false);
             upgradeItemForRequest.GetComponent<UpgradeItems>().upgradeClickedItem();
         }
-        else
+        else if(okStatus == 2)
         {
             shop.transform.parent.gameObject.SetActive(true);
             shop.SetActive(true);

@@ -125,7 +125,7 @@ public class KitchenTests : GameTest
 	[Fact]
 	public void ColdDrinkIsPouredIntoHoldersAndServed ()
 	{
-		Start ((Open + 3, 1));
+		Start ((Open + 3, 1), (GameConstants.keyValue, 1));
 		PlayLevel (3);
 		Tap ("Juicer");
 		Wait (6);
@@ -289,7 +289,7 @@ public class KitchenTests : GameTest
 			GameConstants.unlockJuiceGlasses + "1", GameConstants.unlockFriesPackets + "1", GameConstants.meatPattyUpgraded + "2",
 			GameConstants.upgradePattyBurger + "1", GameConstants.upgradeHotDogBurger + "2", GameConstants.coinsUpgraded + GameConstants.unlockJuiceGlasses
 		};
-		Start (upgrades.Select (key => (key, 1)).Append ((Open + 3, 1)).ToArray ());
+		Start (upgrades.Select (key => (key, 1)).Append ((Open + 3, 1)).Append ((GameConstants.keyValue, 1)).ToArray ());
 		PlayLevel (3);
 		Assert.Equal ("Patty Burger", SpriteOf ("Patty"));
 		Assert.Equal ("PattyBun Upgraded", SpriteOf ("PattyBun"));
@@ -345,7 +345,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (0, Pref (GameConstants.autoOfCustomer));
 	}
 
-	// When every customer is out short of the target the level fails: reached/target, the game stops; skip shows a video, home opens the map.
+	// When every customer is out short of the target the level fails: reached/target, the game stops; skip gives 20 coins once its video is watched, home opens the map.
 	[Fact]
 	public void LevelFailsWhenTargetNotReached ()
 	{
@@ -364,6 +364,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (1, Pref (Done + 2));
 		Assert.Contains ("[ad] rewarded video watched", Printed (() => Tap ("Skip")));
+		Assert.Equal (30, Pref (GameConstants.totalCoins));
 		Tap ("FailHome");
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (Shown ("LevelSelection"));
@@ -429,7 +430,7 @@ public class KitchenTests : GameTest
 	[Fact]
 	public void DoubleTapEmptiesUnorderedPlate ()
 	{
-		Start ((Open + 3, 1));
+		Start ((Open + 3, 1), (GameConstants.keyValue, 1));
 		PlayLevel (3);
 		Burgers (1);
 		Tap ("PattyPlate 1");
