@@ -48,7 +48,7 @@ public class BoostsManager : MonoBehaviour
 		} 
 		else // If User Dont Have enough Coins
 		{
-			textForStatment.text = boostItem.GetComponent<Boosts> ().textForStatemt.ToString (); // Statement To show User that he does not have enough money
+			textForStatment.text = boostItem.GetComponent<Boosts> ().textForStatemt; // Statement To show User that he does not have enough money
 			moreCoinsRequired = boostsReqCoins - totalCoins; // This will tell the player how many coins is reqired to buy Boosts
 			textOfInformation.text = "Need "+moreCoinsRequired.ToString(); // Sowo player need coins of this amount
 			coinImageForShop.gameObject.SetActive (true);
@@ -56,7 +56,7 @@ public class BoostsManager : MonoBehaviour
 		}
 
 		dialogueInformationPart.SetActive (true);
-		textForStatment.text = boostItem.GetComponent<Boosts> ().textForStatemt.ToString ();
+		textForStatment.text = boostItem.GetComponent<Boosts> ().textForStatemt;
 
 		bootsDialogue.transform.parent.gameObject.SetActive(true);
 		bootsDialogue.SetActive (true);

@@ -170,7 +170,7 @@ public class CustomerManager : MonoBehaviour
 		{
 			StopCoroutine (positionCoroutine);
 		}
-		positionCoroutine = StartCoroutine((checkIfAllPositionsAreFree()));
+		positionCoroutine = StartCoroutine(checkIfAllPositionsAreFree());
 	}
 
 	IEnumerator checkIfAllPositionsAreFree()

@@ -42,7 +42,7 @@ public class Fries : OrderServingScript
                 {
                     Tutorial.instance.offTutorial();
                 }
-           PRICE_OF_SERVING_ITEM = (ItemsEconomy.instance.PRICE_OF_FRIES*1);
+           PRICE_OF_SERVING_ITEM = ItemsEconomy.instance.PRICE_OF_FRIES;
            gameManager.clickedOnItemForServing(this.gameObject);
         }
     }

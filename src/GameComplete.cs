@@ -41,7 +41,7 @@ public class GameComplete : MonoBehaviour
         if (gameManager.levelNumber!=40)
         {
             PlayerPrefs.SetInt(GameConstants.levelNumber + (gameManager.levelNumber + 1), 1);
-            PlayerPrefs.SetInt((GameConstants.levelNumber + GameConstants.subLevels + gameManager.levelNumber.ToString()), gameManager.subLevelNumber + 1);
+            PlayerPrefs.SetInt(GameConstants.levelNumber + GameConstants.subLevels + gameManager.levelNumber.ToString(), gameManager.subLevelNumber + 1);
         }
         SoundManager._instance.stopMusic();
         SoundManager._instance.levelCompleteSound(1.0f);
@@ -76,17 +76,17 @@ public class GameComplete : MonoBehaviour
 
         if (gameManager.currentTask == 0)
         {
-            targetTextForLevelFail[0].text = (gameManager.currentCoins).ToString();
+            targetTextForLevelFail[0].text = gameManager.currentCoins.ToString();
             targetTextForLevelFail[1].text = "/" + gameManager.targetLCoins;
         }
         else if (gameManager.currentTask == 1)
         {
-            targetTextForLevelFail[0].text = (gameManager.serveDishes).ToString();
+            targetTextForLevelFail[0].text = gameManager.serveDishes.ToString();
             targetTextForLevelFail[1].text = "/" + gameManager.targetLDishes;
         }
         else if (gameManager.currentTask == 2)
         {
-            targetTextForLevelFail[0].text = (gameManager.thumbsUp).ToString();
+            targetTextForLevelFail[0].text = gameManager.thumbsUp.ToString();
             targetTextForLevelFail[1].text = "/" + gameManager.targetLThumbsUp;
         }
 

@@ -45,7 +45,7 @@ public class ItemsEconomy : MonoBehaviour
 	void Start()
 	{
 		TextAsset jsonFile = (TextAsset)Resources.Load ("GameData", typeof(TextAsset));
-		readerJsonData = jsonFile.text.ToString ();
+		readerJsonData = jsonFile.text;
 		orderData = JsonMapper.ToObject (readerJsonData);
 	}
 
