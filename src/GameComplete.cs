@@ -130,8 +130,7 @@ public class GameComplete : MonoBehaviour
         int value = PlayerPrefs.GetInt(GameConstants.dialogueCounter, 0);
         if(value == 2) {
             gameManager.callRateDialogue();
-            value = 0;
-            value++;
+            value = 1;
             PlayerPrefs.SetInt(GameConstants.dialogueCounter, value);
             return true;
         }

@@ -76,7 +76,6 @@ public class MainMenu : MonoBehaviour {
         SoundManager._instance.buttonSound (1);
         ConsoliGSSUtills.logScreen("Play Button Pressed");
         levelSelection.SetActive(true);
-        levelSelection.SetActive( true);
         this.transform.gameObject.SetActive(false);
 		levelSelection.GetComponent<LevelManager> ().playAnimationsOfLevel ();
 		SoundManager._instance.changeTrack (SoundManager._instance.levelSelectionMusic);
