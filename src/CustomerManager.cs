@@ -90,7 +90,7 @@ public class CustomerManager : MonoBehaviour
 	}
 
 	// Member Called By GameManager.
-	public void sendCustomerWithOrder(List<string> orderIDs,int isThumbsUpTarget)
+	public void sendCustomerWithOrder(List<string> orderIDs,int targetedObjectNumber)
 	{	
 		Customer tempCustomer = null; // To Manage position in list
 
@@ -121,7 +121,7 @@ public class CustomerManager : MonoBehaviour
 					customerStayPosition [i].isOccupied = true;
 					customerOnTableList.Add (tempCustomer);
 					tempCustomer.customerStayPosition = customerStayPosition [i];
-					tempCustomer.sendCustomerWithOrder (orderIDs,isThumbsUpTarget);
+					tempCustomer.sendCustomerWithOrder (orderIDs,targetedObjectNumber);
 					break;
 				}
 			}
@@ -175,16 +175,16 @@ public class CustomerManager : MonoBehaviour
 
 	IEnumerator checkIfAllPositionsAreFree()
 	{
-		bool willThisWork = false;
+		bool isAnyPositionOccupied = false;
 		yield return new WaitForSeconds (3f);
 		for (int i = 0; i < customerStayPosition.Length; i++) 
 		{
 			if (customerStayPosition [i].isOccupied) 
 			{
-				willThisWork = true;	
+				isAnyPositionOccupied = true;	
 			}
 		}
-		if (!willThisWork && !gameManager.isGameCompleted) 
+		if (!isAnyPositionOccupied && !gameManager.isGameCompleted) 
 		{
 			gameManager.commonThingsOnGameComplete ();
 		}
