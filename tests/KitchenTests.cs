@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The kitchen (scene 1) reached from the menu: its jobs and the rules they rest on.
+/// The kitchen (scene 1) reached from the menu: cooking, serving, the level end and the rules they rest on.
 /// </summary>
 public class KitchenTests : GameTest
 {
@@ -48,7 +48,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (text, TextOf ("Tutorial/Chef/HelpText"));
 	}
 
-	// Job 12: the level's targets, the customer counter and the gameplay music, then the first customer.
+	// The level's targets, the customer counter and the gameplay music, then the first customer.
 	[Fact]
 	public void LevelStartShowsTargetsPlaysMusicAndSendsCustomers ()
 	{
@@ -68,7 +68,7 @@ public class KitchenTests : GameTest
 		Assert.True (Shown ("Customer 1"));
 	}
 
-	// Job 13: a customer walks to a free place, orders (upgraded picture), grows angry at half its patience, leaves, and the next comes.
+	// A customer walks to a free place, orders (upgraded picture), grows angry at half its patience, leaves, and the next comes.
 	[Fact]
 	public void CustomerOrdersGrowsAngryLeavesAndNextComes ()
 	{
@@ -90,7 +90,7 @@ public class KitchenTests : GameTest
 		Assert.True (Shown ("Customer 2/OrderBox/Order 1"));
 	}
 
-	// Job 14: bun, patty cooked on the stove, leaf, tomato, onion and mayo make the A2 the first customer of level 7 pays for.
+	// Bun, patty cooked on the stove, leaf, tomato, onion and mayo make the A2 the first customer of level 7 pays for.
 	[Fact]
 	public void PattyBurgerWithVegetablesAndMayoIsServed ()
 	{
@@ -107,7 +107,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (0, Find ("PattyPlate 1/Burger").transform.childCount);
 	}
 
-	// Job 15: sausage bun, sausage cooked on its stove and ketchup make the B2 of level 7's second customer.
+	// Sausage bun, sausage cooked on its stove and ketchup make the B2 of level 7's second customer.
 	[Fact]
 	public void HotDogWithKetchupIsServed ()
 	{
@@ -121,7 +121,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (0, Find ("HotDogPlate 1/Burger").transform.childCount);
 	}
 
-	// Job 16: the juicer pours two glasses into the free holders and a tap serves one.
+	// The juicer pours two glasses into the free holders and a tap serves one.
 	[Fact]
 	public void ColdDrinkIsPouredIntoHoldersAndServed ()
 	{
@@ -136,7 +136,7 @@ public class KitchenTests : GameTest
 		Assert.False (Shown ("GlassHolder 1/Glass(Clone)"));
 	}
 
-	// Job 17: the fryer fries two packets into the free holders and a tap serves one.
+	// The fryer fries two packets into the free holders and a tap serves one.
 	[Fact]
 	public void FriesAreFriedIntoHoldersAndServed ()
 	{
@@ -151,7 +151,7 @@ public class KitchenTests : GameTest
 		Assert.False (Shown ("FriesHolder 1/Fries(Clone)"));
 	}
 
-	// Job 18: the target and counters follow the serves; when all customers are out the level completes and saves the progress.
+	// The target and counters follow the serves; when all customers are out the level completes and saves the progress.
 	[Fact]
 	public void ServedLevelCompletesWithCountedCoins ()
 	{
@@ -171,7 +171,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (1, Pref (GameConstants.adsCounter));
 	}
 
-	// Job 19: every third level end asks for a rating first; Like opens the store and then the result shows.
+	// Every third level end asks for a rating first; Like opens the store and then the result shows.
 	[Fact]
 	public void RateDialogueAtThirdLevelEndThenResult ()
 	{
@@ -189,7 +189,7 @@ public class KitchenTests : GameTest
 		Assert.Equal (1, Pref (GameConstants.dialogueCounter));
 	}
 
-	// Job 20: on level 1-1 the hand and the chef's text lead through the first burger.
+	// On level 1-1 the hand and the chef's text lead through the first burger.
 	[Fact]
 	public void TutorialLeadsThroughFirstBurger ()
 	{
@@ -212,7 +212,7 @@ public class KitchenTests : GameTest
 		Assert.False (Shown ("Tutorial/Chef"));
 	}
 
-	// Job 20: at the first hot dog the hand and the chef's text lead through it.
+	// At the first hot dog the hand and the chef's text lead through it.
 	[Fact]
 	public void TutorialLeadsThroughFirstHotDog ()
 	{
@@ -232,7 +232,7 @@ public class KitchenTests : GameTest
 		Assert.False (Shown ("Tutorial/Hand"));
 	}
 
-	// Job 21: pause stops the game until continue; Escape asks to exit and Yes goes to the menu.
+	// Pause stops the game until continue; Escape asks to exit and Yes goes to the menu.
 	[Fact]
 	public void PauseStopsGameAndExitGoesToMenu ()
 	{
@@ -262,7 +262,7 @@ public class KitchenTests : GameTest
 		Assert.False (Shown ("Kitchen"));
 	}
 
-	// Job 22: on the complete dialogue a video gives 20 coins and replay plays the same sub-level afresh.
+	// On the complete dialogue a video gives 20 coins and replay plays the same sub-level afresh.
 	[Fact]
 	public void LevelCompleteWatchGivesCoinsAndReplayRestarts ()
 	{
@@ -280,7 +280,7 @@ public class KitchenTests : GameTest
 		Assert.True (Shown ("Customer 1"));
 	}
 
-	// Job 23: bought upgrades unlock the third stove, plate and holders, the second hot-dog stove and plate, change pictures and prices.
+	// Bought upgrades unlock the third stove, plate and holders, the second hot-dog stove and plate, change pictures and prices.
 	[Fact]
 	public void BoughtUpgradesAreAppliedInKitchen ()
 	{
@@ -311,7 +311,7 @@ public class KitchenTests : GameTest
 		Assert.Equal ("8/15", TextOf ("TargetText"));
 	}
 
-	// Job 24: the ads button shows an ad, and its animation stops and plays again now and then.
+	// The ads button shows an ad, and its animation stops and plays again now and then.
 	[Fact]
 	public void AdsButtonShowsAdAndAnimates ()
 	{
@@ -330,7 +330,7 @@ public class KitchenTests : GameTest
 		Assert.True (played && stoppedAfter);
 	}
 
-	// Job 25: with the customer boost customers keep their patience; the level end switches it off.
+	// With the customer boost customers keep their patience; the level end switches it off.
 	[Fact]
 	public void CustomerBoostKeepsPatienceUntilLevelEnd ()
 	{

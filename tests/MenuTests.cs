@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The menu scene's jobs, and the rules of the level map, keys and coins.
+/// The menu scene, its dialogues and shops, and the rules of the level map, keys and coins.
 /// </summary>
 public class MenuTests : GameTest
 {
